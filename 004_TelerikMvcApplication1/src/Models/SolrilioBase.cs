@@ -1,0 +1,26 @@
+using System.Web;
+
+namespace TelerikMvcApplication1.Models
+{
+    /// <summary>
+    ///     Classe de base; entités qui ont record par organisation, individu ou pavillon
+    /// </summary>
+    public abstract class SolrilioBase
+    {
+        public int mode { set; get; }
+
+        /// <summary>
+        /// Subclasses assign their own key before insertion.
+        /// </summary>
+        public abstract void SetID();
+
+        /// <summary>
+        /// Hook to reformat a property value on read; the base returns it unchanged.
+        /// </summary>
+        public virtual string FormatString(string property, string value)
+        {
+            return value;
+        }
+
+    }
+}

@@ -1,0 +1,15 @@
+using System.ComponentModel.DataAnnotations;
+using System.Web;
+
+namespace TelerikMvcApplication1.Models
+{
+    /// <summary>
+    /// Telephone type lookup; inactif flags retired types.
+    /// </summary>
+    public class TypeTelModelView
+    {
+        public int ID { get; set; }
+        public string nom { get; set; }
+        public bool inactif { get; set; }
+    }
+}

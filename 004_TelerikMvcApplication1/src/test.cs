@@ -1,0 +1,5 @@
+/// <summary>
+/// Declares no members and lives in the global namespace.
+/// </summary>
+public class test {
+}
