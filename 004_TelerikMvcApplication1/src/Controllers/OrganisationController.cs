@@ -3,12 +3,9 @@ using System.Linq;
 using System.Web;
 using System.Web.Mvc;
 using System.Web.UI;
-using Telerik.Web;
 using Telerik.Web.Mvc;
 using Telerik.Web.Mvc.Extensions;
-using Telerik.Web.Mvc.UI;
 using TelerikMvcApplication1.Models;
-using Telerik.Web.Mvc.UI.Fluent;
 
 
 

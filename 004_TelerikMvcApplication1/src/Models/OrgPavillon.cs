@@ -6,7 +6,6 @@ using System.ComponentModel.DataAnnotations;
 using System.Data.Objects;
 using System.Data.EntityClient;
 using Telerik.Web.Mvc;
-using Telerik.Web.Mvc.UI;
 namespace TelerikMvcApplication1.Models
 {
     public class OrgPavillon : SolrilioBase

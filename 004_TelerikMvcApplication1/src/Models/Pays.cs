@@ -4,8 +4,6 @@ using System.Data.Objects;
 using System.Data.EntityClient;
 using System.ComponentModel.DataAnnotations;
 using Telerik.Web.Mvc;
-using Telerik.Web.Mvc.UI;
-using Telerik.Web.Mvc.UI.Fluent;
 namespace TelerikMvcApplication1.Models
 {
     public class Pays  	{

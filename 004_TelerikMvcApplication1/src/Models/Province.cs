@@ -4,7 +4,6 @@ using System.Data.Objects;
 using System.Data.EntityClient;
 using System.ComponentModel.DataAnnotations;
 using Telerik.Web.Mvc;
-using Telerik.Web.Mvc.UI;
 using System.Web.Routing;
 namespace TelerikMvcApplication1.Models
 {

@@ -1,4 +1,5 @@
 using System.Data.Objects;
+using solrilio_ctEntitiesMockObjectSet = TelerikMvcApplication1.Models.solrilioEntitiesMockObjectSet;
 
 namespace TelerikMvcApplication1.Models
 {
@@ -13,8 +14,8 @@ namespace TelerikMvcApplication1.Models
         private IObjectSet<Commentaire> _commentaire;
         public IObjectSet<Commentaire> Commentaires
         {
-            // Sets come from the solrilio_ctEntitiesMockObjectSet namespace rather than the
-            // solrilioEntitiesMockObjectSet one used by solrilioEntitiesMock.
+            // solrilio_ctEntitiesMockObjectSet is an alias of the solrilioEntitiesMockObjectSet
+            // namespace, so both mocks use the same MockObjectSet.
             get { return _commentaire ?? (_commentaire = new solrilio_ctEntitiesMockObjectSet.MockObjectSet<Commentaire>()); }
         }
 
