@@ -1,0 +1,1 @@
+<%@ Application Codebehind="Global.asax.cs" Inherits="TelerikMvcApplication1.MvcApplication" Language="C#" %>
