@@ -27,9 +27,10 @@ namespace Solrilio.Controllers
 
 
         [AcceptVerbs(HttpVerbs.Post)]
-        public ActionResult Insert()
+        public ActionResult Insert(int? RegionID)
         {
-            var ville = new Ville();
+            // The region is loaded first: Ville.Region is required.
+            var ville = new Ville { Region = db.Region.FirstOrDefault(o => o.ID == RegionID) };
             if (TryUpdateModel(ville))
             {
                 db.Ville.AddObject(ville);
@@ -42,7 +43,7 @@ namespace Solrilio.Controllers
         [AcceptVerbs(HttpVerbs.Post)]
         public ActionResult Save(int id)
         {
-            var ville = new Ville{ID = id};
+            var ville = db.Ville.FirstOrDefault(o => o.ID == id);
             if (TryUpdateModel(ville))
             {
                 db.SaveChanges();

@@ -67,7 +67,8 @@ namespace TelerikMvcApplication1.Controllers
         {
             if (ModelState.IsValid)
             {
-
+                db.OrgPavillons.Attach(pm);
+                db.ObjectStateManager.ChangeObjectState(pm, System.Data.EntityState.Modified);
                 db.SaveChanges();
 
                 return RedirectToAction("Index", "OrgPavillon");
@@ -157,6 +158,8 @@ namespace TelerikMvcApplication1.Controllers
         
             if (TryUpdateModel(objOrgpm, new string[] { "nom" ,"nb_employes" }))
             {
+                objOrgpm.OrganisationID = orgid;
+                objOrgpm.Insert(db);
 
                 return RedirectToAction("_Index", "OrgPavillon", new { orgid = orgid });
             }

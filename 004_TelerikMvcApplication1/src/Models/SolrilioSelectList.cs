@@ -31,7 +31,7 @@ namespace TelerikMvcApplication1.Models
         public IEnumerable AdresseList()
         {
             //liste des Address
-            var adr = from o in db.Adresses
+            var adr = from o in db.Adresses.AsEnumerable()
                       select new { ID = o.ID, Nom = o.AdresseComplete };
 
             // ToList runs the query against the database. The result must be a list in memory
@@ -58,7 +58,7 @@ namespace TelerikMvcApplication1.Models
         public IEnumerable ClientList()
         {
             //liste des Client
-            var adr = from o in db.Clients
+            var adr = from o in db.Clients.AsEnumerable()
                       select new { ID = o.BaseID, Nom = o.ToString() };
 
             var fin = adr.ToList();
@@ -125,7 +125,7 @@ namespace TelerikMvcApplication1.Models
         public IEnumerable OrgTelephoneList()
         {
             //liste des Telephones d'organisation
-            var adr = from o in db.OrgTelephones
+            var adr = from o in db.OrgTelephones.AsEnumerable()
                       select new { ID = o.ID, Nom = o.ToString() };
 
             var fin = adr.ToList();
@@ -140,7 +140,7 @@ namespace TelerikMvcApplication1.Models
         public IEnumerable TelephoneList()
         {
             //liste des Telephones
-            var adr = from o in db.Telephones
+            var adr = from o in db.Telephones.AsEnumerable()
                       select new { ID = o.ID, Nom = o.ToString() };
 
             var fin = adr.ToList();
