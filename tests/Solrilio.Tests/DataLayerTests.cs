@@ -104,3 +104,76 @@ namespace Solrilio.Tests
         }
     }
 }
+
+namespace Solrilio.Tests
+{
+    public class OrgTelephoneDataTests : IClassFixture<Database>
+    {
+        [Fact]
+        public void InsertThenDeleteATelephone()
+        {
+            var orgTelephone = new OrgTelephone { Telephone = { numero = "514.555.4321", TypeTelID = 1 } };
+
+            orgTelephone.Insert(2);
+
+            using (var db = new solrilioEntities())
+            {
+                Assert.Equal(new[] { "(514) 555-4321" }, db.Organisations.Single(o => o.ID == 2).TelephoneList().Select(t => t.numero));
+            }
+            orgTelephone.Delete();
+            using (var db = new solrilioEntities())
+            {
+                Assert.Empty(db.Organisations.Single(o => o.ID == 2).TelephoneList());
+                Assert.False(db.Telephones.Any(t => t.ID == orgTelephone.TelephoneID));
+            }
+        }
+
+        [Fact]
+        public void ModelViewsAreBuiltFromLoadedEntities()
+        {
+            using (var db = new solrilioEntities())
+            {
+                var org = db.Organisations.Single(o => o.ID == 1);
+
+                Assert.Equal("Solrilio inc.", new OrganisationModelView(org).nom);
+                Assert.Equal("1234 rue Sherbrooke Ouest, Montréal (Québec), Canada, H3G 1H6", new OrgPavillonModelView(org.OrgPavillon.First()).Adresse);
+                Assert.Equal("Réception", new OrgTelephoneModelView(org.OrgTelephone.First()).description);
+                Assert.Equal("(514) 555-1234", new TelephoneModelView(org.OrgTelephone.First().Telephone).numero);
+            }
+        }
+    }
+
+    public class OrgCategorieDataTests : IClassFixture<Database>
+    {
+        [Fact]
+        public void InsertThenDelete()
+        {
+            var categorie = new OrgCategorie { nom = "Fournisseur" };
+
+            categorie.Insert(1);
+
+            using (var db = new solrilio_ctEntities())
+            {
+                Assert.Equal(1, db.OrgCategories.Single(o => o.ID == categorie.ID).OrganisationID);
+            }
+            categorie.Delete();
+            using (var db = new solrilio_ctEntities())
+            {
+                Assert.Empty(db.OrgCategories);
+            }
+        }
+    }
+
+    public class SolrilioSelectListDataTests : IClassFixture<Database>
+    {
+        [Fact]
+        public void ListsHoldThePlaceholderAndAreSortedByName()
+        {
+            var noms = new SolrilioSelectList().AdresseList().Cast<object>().Select(o => (string)o.GetType().GetProperty("Nom").GetValue(o, null)).ToList();
+
+            Assert.Equal(3, noms.Count);
+            Assert.Contains("Veuillez sélectionner", noms);
+            Assert.Equal(noms.OrderBy(n => n), noms);
+        }
+    }
+}

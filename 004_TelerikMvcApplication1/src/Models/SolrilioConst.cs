@@ -117,9 +117,9 @@ namespace TelerikMvcApplication1.Models
             {
                 case "numero":
                     // A value already written in either display form is returned as stored.
-                    if (System.Text.RegularExpressions.Regex.IsMatch(value, @"\d{1}-(\d{3}) \d{3}-\d{4}"))
+                    if (System.Text.RegularExpressions.Regex.IsMatch(value, @"\d{1}-\(\d{3}\) \d{3}-\d{4}"))
                         return value;
-                    else if (System.Text.RegularExpressions.Regex.IsMatch(value, @"(\d{3}) \d{3}-\d{4}"))
+                    else if (System.Text.RegularExpressions.Regex.IsMatch(value, @"\(\d{3}\) \d{3}-\d{4}"))
                         return value;
                     else if (!long.TryParse(workingPhone, out phoneNumber))
                         return workingPhone;
