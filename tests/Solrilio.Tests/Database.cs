@@ -13,8 +13,7 @@ namespace Solrilio.Tests
         {
             string dir = Path.Combine(Path.GetTempPath(), "solrilio-tests-" + Guid.NewGuid().ToString("N"));
             Directory.CreateDirectory(dir);
-            string root = Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "../../../../..");
-            string sql = File.ReadAllText(Path.Combine(root, "004_TelerikMvcApplication1/src/App_Data/solrilio.sql"));
+            string sql = File.ReadAllText(Path.Combine(Server.Root, "004_TelerikMvcApplication1/src/App_Data/solrilio.sql"));
             using (var connection = new SqliteConnection("Data Source=" + Path.Combine(dir, "solrilio.db")))
             {
                 connection.Open();
