@@ -24,6 +24,21 @@ namespace Solrilio.Tests
         }
 
         [Fact]
+        public void DeleteClearsTheClientsLinkThenRemovesTheRow()
+        {
+            var org = new Organisation { nom = "Éphémère", TypeOrgID = 1 };
+            org.Insert();
+
+            org.Delete();
+
+            using (var db = new solrilioEntities())
+            {
+                Assert.False(db.Organisations.Any(o => o.ID == org.ID));
+                Assert.Null(db.Clients.Single(c => c.BaseID == org.ClientID).OrganisationID);
+            }
+        }
+
+        [Fact]
         public void TelephoneListReturnsTheOrganisationsTelephones()
         {
             using (var db = new solrilioEntities())
@@ -169,11 +184,20 @@ namespace Solrilio.Tests
         [Fact]
         public void ListsHoldThePlaceholderAndAreSortedByName()
         {
-            var noms = new SolrilioSelectList().AdresseList().Cast<object>().Select(o => (string)o.GetType().GetProperty("Nom").GetValue(o, null)).ToList();
+            var list = new SolrilioSelectList();
+
+            var noms = Noms(list.AdresseList());
 
             Assert.Equal(3, noms.Count);
             Assert.Contains("Veuillez sélectionner", noms);
             Assert.Equal(noms.OrderBy(n => n), noms);
+            Assert.Equal(new[] { "Centre communautaire de Laval", "Solrilio inc.", "Veuillez sélectionner" }, Noms(list.ClientList()));
+            Assert.Equal(new[] { "(450) 555-9876 poste 12", "(514) 555-1234", "Veuillez sélectionner" }, Noms(list.TelephoneList()));
+        }
+
+        private static System.Collections.Generic.List<string> Noms(System.Collections.IEnumerable rows)
+        {
+            return rows.Cast<object>().Select(o => (string)o.GetType().GetProperty("Nom").GetValue(o, null)).ToList();
         }
     }
 }

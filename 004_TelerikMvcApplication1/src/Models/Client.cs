@@ -311,5 +311,19 @@ namespace TelerikMvcApplication1.Models
                 BaseID = context.Clients.Count() > 0 ? context.Clients.Max(o => o.BaseID) + 1 : 1;
             }
         }
+
+        /// <summary>
+        /// An individual client is named by its individual's prenom and nom, any other client by
+        /// the organisation it stands for; "" when that record is missing.
+        /// </summary>
+        public override string ToString()
+        {
+            if (isIndividu)
+            {
+                Individu individu = Individu1.FirstOrDefault();
+                return (individu == null) ? "" : individu.prenom + " " + individu.nom;
+            }
+            return (Organisation == null) ? "" : Organisation.nom;
+        }
     }
 }

@@ -243,5 +243,10 @@ namespace TelerikMvcApplication1.Models
                 }
             }          
         }
+
+        public override string ToString()
+        {
+            return description + " " + Telephone;
+        }
     }
 }

@@ -513,13 +513,20 @@ namespace TelerikMvcApplication1.Models
         {
             using (solrilioEntities context = new solrilioEntities())
             {
+                // This context loads its own copy of the organisation, whose client it then loads.
+                Organisation org = context.Organisations.Single(o => o.ID == ID);
                 // The client link is cleared and saved before the organisation row is removed.
-                Client1.OrganisationID = null;             
+                org.Client1.OrganisationID = null;             
                 context.SaveChanges();
 
-                context.Organisations.DeleteObject(this);
+                context.Organisations.DeleteObject(org);
                 context.SaveChanges();
             }          
+        }
+
+        public override string ToString()
+        {
+            return nom;
         }
 
         public IEnumerable<Telephone> TelephoneList()

@@ -137,6 +137,14 @@ namespace TelerikMvcApplication1.Models
             return base.FormatString(property, value);
         }
 
+        /// <summary>
+        /// Gives e.g. "(450) 555-9876 poste 12"; the extension is left out when null.
+        /// </summary>
+        public override string ToString()
+        {
+            return (poste == null) ? numero : numero + " poste " + poste;
+        }
+
         public virtual int ID
         {
             get;
