@@ -18,5 +18,11 @@ namespace Solrilio.Controllers
         {
             return View();
         }
+
+        protected override void Dispose(bool disposing)
+        {
+            db.Dispose();
+            base.Dispose(disposing);
+        }
     }
 }

@@ -78,5 +78,11 @@ namespace Solrilio.Controllers
                           };
             return regions.AsEnumerable();
         }
+
+        protected override void Dispose(bool disposing)
+        {
+            db.Dispose();
+            base.Dispose(disposing);
+        }
     }
 }
