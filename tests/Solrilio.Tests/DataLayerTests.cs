@@ -21,6 +21,17 @@ namespace Solrilio.Tests
                 Assert.Equal("Nouvelle", saved.nom);
                 Assert.Equal(saved.ID, db.Clients.Single(c => c.BaseID == saved.ClientID).OrganisationID);
             }
+
+            // Inserts running together each get their own numbers.
+            var erreurs = new System.Collections.Concurrent.ConcurrentBag<System.Exception>();
+            var threads = Enumerable.Range(0, 8).Select(i => new System.Threading.Thread(() =>
+            {
+                try { new Organisation { nom = "Ensemble" + i, TypeOrgID = 1 }.Insert(); }
+                catch (System.Exception e) { erreurs.Add(e); }
+            })).ToList();
+            threads.ForEach(t => t.Start());
+            threads.ForEach(t => t.Join());
+            Assert.Empty(erreurs);
         }
 
         [Fact]
@@ -79,6 +90,14 @@ namespace Solrilio.Tests
             {
                 Assert.Null(db.Organisations.Single(o => o.ID == 2).AdressePrincipaleID);
                 Assert.False(db.Adresses.Any(o => o.ID == adresse.ID));
+            }
+
+            var site = new Adresse { adresse1 = "2 rue Principale", codepostal = "H2X 1Y4", VilleID = 1, RegionID = 1, ProvinceID = 1, PaysID = 1 };
+            site.Insert("OrgPavillon", 2);
+            site.Delete("OrgPavillon", 2);
+            using (var db = new solrilioEntities())
+            {
+                Assert.Null(db.OrgPavillons.Single(o => o.ID == 2).AdresseID);
             }
         }
 
@@ -151,6 +170,7 @@ namespace Solrilio.Tests
                 var org = db.Organisations.Single(o => o.ID == 1);
 
                 Assert.Equal("Solrilio inc.", new OrganisationModelView(org).nom);
+                Assert.Equal("", new OrganisationModelView(db.Organisations.Single(o => o.ID == 2)).Adresse);
                 Assert.Equal("1234 rue Sherbrooke Ouest, Montréal (Québec), Canada, H3G 1H6", new OrgPavillonModelView(org.OrgPavillon.First()).Adresse);
                 Assert.Equal("Réception", new OrgTelephoneModelView(org.OrgTelephone.First()).description);
                 Assert.Equal("(514) 555-1234", new TelephoneModelView(org.OrgTelephone.First().Telephone).numero);

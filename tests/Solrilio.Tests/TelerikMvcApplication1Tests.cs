@@ -139,6 +139,10 @@ namespace Solrilio.Tests
             app.Post("Organisation/Delete/" + id, "");
 
             Assert.Equal(0L, Convert.ToInt64(app.Scalar("SELECT COUNT(*) FROM Organisation WHERE ID = " + id)));
+
+            app.Scalar("INSERT INTO Organisation VALUES (90, 90, 'Sans client', NULL, 0, NULL, NULL, 0, 1, 1)");
+            app.Post("Organisation/Delete/90", "");
+            Assert.Equal(0L, Convert.ToInt64(app.Scalar("SELECT COUNT(*) FROM Organisation WHERE ID = 90")));
         }
 
         [Fact]

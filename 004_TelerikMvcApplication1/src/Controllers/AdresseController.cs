@@ -44,6 +44,7 @@ namespace TelerikMvcApplication1.Controllers
         public ActionResult Edit(int id, string ref_controller, int parent_id, string titre)
         {
             Adresse obj = db.Adresses.SingleOrDefault(o => o.ID == id);
+            if (obj == null) return HttpNotFound();
             ViewBag.RefController = ref_controller;
             ViewBag.ParentID = parent_id;
             ViewBag.Titre = titre;
@@ -99,6 +100,7 @@ namespace TelerikMvcApplication1.Controllers
         public ActionResult Save(int id, string ref_controller, int parent_id)
         {
             Adresse obj = db.Adresses.SingleOrDefault(o => o.ID == id);
+            if (obj == null) return HttpNotFound();
 
             if (TryUpdateModel(obj, new[] { "adresse1", "adresse2", "codepostal", "PaysID", "ProvinceID", "RegionID", "VilleID", "note" }))
             {
@@ -151,6 +153,7 @@ namespace TelerikMvcApplication1.Controllers
 
         private bool IsFacturation(string rc)
         {
+            if (rc == null) return false;
             return rc.Contains(".") ? rc.Split(new char[] { '.' })[1] == "Client" ? true : false : false;
         }
         #endregion
@@ -242,5 +245,13 @@ namespace TelerikMvcApplication1.Controllers
             }
         }
         #endregion
+
+        protected override void Dispose(bool disposing)
+        {
+            db.Dispose();
+            ctdb.Dispose();
+            sl.Dispose();
+            base.Dispose(disposing);
+        }
     }
 }

@@ -27,6 +27,7 @@ namespace TelerikMvcApplication1.Controllers
             {
                 lstOrgpm = lstOrgpm.Where(o => o.OrganisationID == orgid);
                 Organisation org = db.Organisations.SingleOrDefault(o => o.ID == orgid);
+                if (org == null) return HttpNotFound();
                 ViewBag.Titre = "Pavillons de " + org.nom;
                 ViewBag.Org = org;
             }
@@ -183,6 +184,7 @@ namespace TelerikMvcApplication1.Controllers
         public ActionResult _Save(int id, int orgid)
         {
             var objOrgpm = db.OrgPavillons.FirstOrDefault(o => o.ID == id);
+            if (objOrgpm == null) return HttpNotFound();
             if (TryUpdateModel(objOrgpm, new string[] { "nom", "nb_employes" }))
             {
                 db.SaveChanges();
@@ -215,6 +217,13 @@ namespace TelerikMvcApplication1.Controllers
 
             return RedirectToAction("_Index", "OrgPavillon", new { orgid = orgid });
 
+        }
+
+        protected override void Dispose(bool disposing)
+        {
+            db.Dispose();
+            sl.Dispose();
+            base.Dispose(disposing);
         }
 
     }

@@ -28,7 +28,7 @@ namespace TelerikMvcApplication1.Controllers
             if (!id.HasValue)
                 id = 1;
             var osel =(from o in  db.Organisations where o.ID == id select o).FirstOrDefault();
-            ViewBag.Telephones = osel.TelephoneList();
+            if (osel != null) ViewBag.Telephones = osel.TelephoneList();
             ViewBag.selectedOrg = osel;
         
             return View(db.Organisations.ToList());
@@ -98,13 +98,21 @@ namespace TelerikMvcApplication1.Controllers
             if (org == null)
                return this.RedirectToAction("Index", "Organisation");
 
-            org.Client1.OrganisationID = null;
+            if (org.Client1 != null)
+                org.Client1.OrganisationID = null;
 
             db.SaveChanges();
             db.Organisations.DeleteObject(org);
             db.SaveChanges();
             
             return this.RedirectToAction("Index", "Organisation");
+        }
+
+        protected override void Dispose(bool disposing)
+        {
+            db.Dispose();
+            sl.Dispose();
+            base.Dispose(disposing);
         }
 
     }

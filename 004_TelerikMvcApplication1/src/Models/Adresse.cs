@@ -367,6 +367,7 @@ namespace TelerikMvcApplication1.Models
         /// </summary>
         public void Insert(string parent_type, int parent_id)
         {
+            lock (VerrouID)
             using (solrilioEntities e = new solrilioEntities())
             {
                 SetID();
@@ -408,6 +409,7 @@ namespace TelerikMvcApplication1.Models
                 // suppresison des références d'adresse pour :
                 //      - Organisation, 
                 //      - OrgClient
+                //      - OrgPavillon
                 switch (parent_type)
                 {
                     case "Organisation":
@@ -422,6 +424,13 @@ namespace TelerikMvcApplication1.Models
                         if (o2 != null && o2.Client1 != null)
                         {
                             o2.Client1.AdresseFacturationID = null;
+                        }
+                        break;
+                    case "OrgPavillon":
+                        OrgPavillon op = e.OrgPavillons.FirstOrDefault(o => o.ID == parent_id);
+                        if (op != null)
+                        {
+                            op.AdresseID = null;
                         }
                         break;
                 }

@@ -73,6 +73,7 @@ namespace TelerikMvcApplication1.Models
         }	
 
         public void Insert(int orgid) {
+	        lock (VerrouID)
 	        using (solrilio_ctEntities entities = new solrilio_ctEntities()) {
                 // The ID is set before AddObject so the row is saved with its key.
                 SetID();

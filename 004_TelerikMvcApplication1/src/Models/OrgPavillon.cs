@@ -26,12 +26,14 @@ namespace TelerikMvcApplication1.Models
    
         public void Insert(solrilioEntities db)
         {
-            
-            if (this.Adresse != null && this.Adresse.ID == 0)
-                this.Adresse.SetID();
-            SetID();
-            db.OrgPavillons.AddObject(this);
-            db.SaveChanges();
+            lock (VerrouID)
+            {
+                if (this.Adresse != null && this.Adresse.ID == 0)
+                    this.Adresse.SetID();
+                SetID();
+                db.OrgPavillons.AddObject(this);
+                db.SaveChanges();
+            }
         }
    
         public void Delete(solrilioEntities db)

@@ -210,6 +210,7 @@ namespace TelerikMvcApplication1.Models
 
         public void Insert(int orgid)
         {
+            lock (VerrouID)
             using (solrilioEntities context = new solrilioEntities())
             {
                 // The telephone gets its ID first, because it is saved in the same call as this

@@ -491,21 +491,24 @@ namespace TelerikMvcApplication1.Models
         /// </summary>
         public void Insert()
         {
-            // The client ID is set before the organisation is added, since both are saved
-            // together.
-            Client1.SetID();
-            using (solrilioEntities context = new solrilioEntities())
+            lock (VerrouID)
             {
-                // SetID uses its own context, so the ID is only as unique as the current maximum
-                // at the moment it is read.
-                SetID();
-                context.Organisations.AddObject(this);
-                // The first save assigns the organisation ID, and the second one stores it on the
-                // client.
-                context.SaveChanges();
-                Client1.OrganisationID = this.ID;
-                Client1.isIndividu = false;
-                context.SaveChanges();
+                // The client ID is set before the organisation is added, since both are saved
+                // together.
+                Client1.SetID();
+                using (solrilioEntities context = new solrilioEntities())
+                {
+                    // SetID uses its own context; VerrouID keeps the maximum it reads until these
+                    // rows are saved.
+                    SetID();
+                    context.Organisations.AddObject(this);
+                    // The first save assigns the organisation ID, and the second one stores it on the
+                    // client.
+                    context.SaveChanges();
+                    Client1.OrganisationID = this.ID;
+                    Client1.isIndividu = false;
+                    context.SaveChanges();
+                }
             }
         }
 
@@ -515,8 +518,10 @@ namespace TelerikMvcApplication1.Models
             {
                 // This context loads its own copy of the organisation, whose client it then loads.
                 Organisation org = context.Organisations.Single(o => o.ID == ID);
-                // The client link is cleared and saved before the organisation row is removed.
-                org.Client1.OrganisationID = null;             
+                // The client link, when there is one, is cleared and saved before the organisation
+                // row is removed.
+                if (org.Client1 != null)
+                    org.Client1.OrganisationID = null;
                 context.SaveChanges();
 
                 context.Organisations.DeleteObject(org);

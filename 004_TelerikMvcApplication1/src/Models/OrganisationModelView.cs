@@ -12,8 +12,7 @@ namespace TelerikMvcApplication1.Models
     {
         public OrganisationModelView() {}
         /// <summary>
-        /// Every navigation property is dereferenced, so a model whose Adresse, Client, Client1,
-        /// OrgTelephone or OrgPavillon is null throws NullReferenceException here.
+        /// A model with no Adresse or Client1 gives an empty string for it.
         /// </summary>
         public OrganisationModelView(Organisation model)
         {
@@ -29,9 +28,9 @@ namespace TelerikMvcApplication1.Models
             SecteurOrgID = model.SecteurOrgID;
             // These strings are whatever the entities' ToString returns, so editing this view
             // model never writes navigation values back.
-            Adresse = model.Adresse.ToString();
+            Adresse = Convert.ToString(model.Adresse);
             Client = model.Client.ToString();
-            Client1 = model.Client1.ToString();
+            Client1 = Convert.ToString(model.Client1);
             OrgTelephone = model.OrgTelephone.ToString();
             OrgPavillon = model.OrgPavillon.ToString();
         }

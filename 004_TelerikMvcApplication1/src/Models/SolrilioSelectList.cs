@@ -15,7 +15,7 @@ namespace TelerikMvcApplication1.Models
     /// Callers must read the items by the property names ID and Nom. The return type is the
     /// non-generic IEnumerable because a method signature cannot name an anonymous type.
     /// </summary>
-    public class SolrilioSelectList
+    public class SolrilioSelectList : System.IDisposable
     {
         /// <summary>
         /// Each instance opens its own two contexts: db serves the contact data, and ctdb serves
@@ -23,6 +23,12 @@ namespace TelerikMvcApplication1.Models
         /// </summary>
         private solrilioEntities db = new solrilioEntities();
         private solrilio_ctEntities ctdb = new solrilio_ctEntities();
+
+        public void Dispose()
+        {
+            db.Dispose();
+            ctdb.Dispose();
+        }
 
         /// <summary>
         /// The steps here are repeated in every method below. Run the query, add the placeholder,
