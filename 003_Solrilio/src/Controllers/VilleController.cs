@@ -44,6 +44,7 @@ namespace Solrilio.Controllers
         public ActionResult Save(int id)
         {
             var ville = db.Ville.FirstOrDefault(o => o.ID == id);
+            if (ville == null) return HttpNotFound();
             if (TryUpdateModel(ville))
             {
                 db.SaveChanges();

@@ -41,6 +41,7 @@ namespace TelerikMvcApplication1.Controllers
         {
 
             var org = db.Organisations.SingleOrDefault(o => o.ID == id);
+            if (org == null) return HttpNotFound();
             
             return View("Edit", org);
         }
@@ -77,6 +78,7 @@ namespace TelerikMvcApplication1.Controllers
         public ActionResult Save(int id)
         {
             var org = db.Organisations.FirstOrDefault(o => o.ID == id);
+            if (org == null) return HttpNotFound();
             if (TryUpdateModel(org))
             {
                 db.SaveChanges();
