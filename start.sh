@@ -7,8 +7,8 @@
 set -euo pipefail
 cd "$(dirname "$0")"
 case "${1:-}" in
-    004) app=$PWD/004_TelerikMvcApplication1/src ;;
-    003) app=$PWD/003_Solrilio/src ;;
+    004) app=$PWD/TelerikMvcApplication1/src ;;
+    003) app=$PWD/Solrilio/src ;;
     *) echo "usage: bash start.sh 004|003" >&2; exit 2 ;;
 esac
 port=80${1:1}

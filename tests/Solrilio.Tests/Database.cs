@@ -5,7 +5,7 @@ using Mono.Data.Sqlite;
 namespace Solrilio.Tests
 {
     /// <summary>
-    /// A fresh database for each test class, made from 004's shipped SQL in a folder of its own.
+    /// A fresh database for each test class, made from TelerikMvcApplication1's shipped SQL in a folder of its own.
     /// </summary>
     public class Database
     {
@@ -13,7 +13,7 @@ namespace Solrilio.Tests
         {
             string dir = Path.Combine(Path.GetTempPath(), "solrilio-tests-" + Guid.NewGuid().ToString("N"));
             Directory.CreateDirectory(dir);
-            string sql = File.ReadAllText(Path.Combine(Server.Root, "004_TelerikMvcApplication1/src/App_Data/solrilio.sql"));
+            string sql = File.ReadAllText(Path.Combine(Server.Root, "TelerikMvcApplication1/src/App_Data/solrilio.sql"));
             using (var connection = new SqliteConnection("Data Source=" + Path.Combine(dir, "solrilio.db")))
             {
                 connection.Open();

@@ -70,7 +70,7 @@ namespace Solrilio.Tests
         }
     }
 
-    public class Server004 : Server { public Server004() : base("004", "004_TelerikMvcApplication1") { } }
+    public class Server004 : Server { public Server004() : base("004", "TelerikMvcApplication1") { } }
 
-    public class Server003 : Server { public Server003() : base("003", "003_Solrilio") { } }
+    public class Server003 : Server { public Server003() : base("003", "Solrilio") { } }
 }
