@@ -3,14 +3,13 @@ namespace Solrilio.Models {
         protected override void ClearItems() {
             // Copies items first because Remove mutates the collection; each removal raises its
             // own Remove notification instead of one Reset.
-            new System.Collections.Generic.List<T>((System.Collections.Generic.IEnumerable<T>)this).ForEach((T t) => {
+            new System.Collections.Generic.List<T>(this).ForEach((T t) => {
                 base.Remove(t);
             });
         }
         protected override void InsertItem(int index, T item) {
             // Duplicates are silently ignored, so Add never fails and Count stays unchanged.
-            bool b = base.Contains(item);
-            if (!b) {
+            if (!base.Contains(item)) {
                 base.InsertItem(index, item);
             }
         }

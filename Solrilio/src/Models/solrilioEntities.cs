@@ -31,7 +31,7 @@ namespace Solrilio.Models
 		{
 			get
 			{
-				if ((_region == null))
+				if (_region == null)
 				{
 					_region = base.CreateObjectSet<Region>("Region");
 				}
@@ -43,7 +43,7 @@ namespace Solrilio.Models
 		{
 			get
 			{
-				if ((_ville == null))
+				if (_ville == null)
 				{
 					_ville = base.CreateObjectSet<Ville>("Ville");
 				}

@@ -154,7 +154,7 @@ namespace TelerikMvcApplication1.Controllers
         private bool IsFacturation(string rc)
         {
             if (rc == null) return false;
-            return rc.Contains(".") ? rc.Split(new char[] { '.' })[1] == "Client" ? true : false : false;
+            return rc.Contains(".") && rc.Split(new char[] { '.' })[1] == "Client";
         }
         #endregion
 

@@ -92,7 +92,7 @@ namespace TelerikMvcApplication1.Models
                 {
                     // When VilleID is null or matches nothing, the result is null and ToString
                     // then returns "".
-                    this._ville = e.Villes.SingleOrDefault(o => (int?) o.ID == this.VilleID);
+                    this._ville = e.Villes.SingleOrDefault(o => o.ID == this.VilleID);
                 }
            
                 return _ville;
@@ -101,7 +101,6 @@ namespace TelerikMvcApplication1.Models
             {
                 if (!ReferenceEquals(_ville, value))
                 {
-                    var previousValue = _ville;
                     _ville = value;
                     // Setting null clears the cache but keeps VilleID, so the next read reloads
                     // the same Ville from the ID.
@@ -123,7 +122,7 @@ namespace TelerikMvcApplication1.Models
                 if ( _region != null && _region.ID == RegionID){ return _region; }
                 using (solrilio_ctEntities e = new solrilio_ctEntities())
                 {
-                    this._region = e.Regions.SingleOrDefault(o => (int?) o.ID == this.RegionID);
+                    this._region = e.Regions.SingleOrDefault(o => o.ID == this.RegionID);
                 }
            
                 return _region;
@@ -132,7 +131,6 @@ namespace TelerikMvcApplication1.Models
             {
                 if (!ReferenceEquals(_region, value))
                 {
-                    var previousValue = _region;
                     _region = value;
                     if (_region != null)
                     {
@@ -152,7 +150,7 @@ namespace TelerikMvcApplication1.Models
                 if ( _province != null && _province.ID == ProvinceID){ return _province; }
                 using (solrilio_ctEntities e = new solrilio_ctEntities())
                 {
-                    this._province = e.Provinces.SingleOrDefault(o => (int?) o.ID == this.ProvinceID);
+                    this._province = e.Provinces.SingleOrDefault(o => o.ID == this.ProvinceID);
                 }
            
                 return _province;
@@ -161,7 +159,6 @@ namespace TelerikMvcApplication1.Models
             {
                 if (!ReferenceEquals(_province, value))
                 {
-                    var previousValue = _province;
                     _province = value;
                     if (_province != null)
                     {
@@ -181,7 +178,7 @@ namespace TelerikMvcApplication1.Models
                 if ( _pays != null && _pays.ID == PaysID){ return _pays; }
                 using (solrilio_ctEntities e = new solrilio_ctEntities())
                 {
-                    this._pays = e.Pays.SingleOrDefault(o => (int?) o.ID == this.PaysID);
+                    this._pays = e.Pays.SingleOrDefault(o => o.ID == this.PaysID);
                 }
            
                 return _pays;
@@ -190,7 +187,6 @@ namespace TelerikMvcApplication1.Models
             {
                 if (!ReferenceEquals(_pays, value))
                 {
-                    var previousValue = _pays;
                     _pays = value;
                     if (_pays != null)
                     {

@@ -37,14 +37,14 @@ namespace TelerikMvcApplication1.Models
         public IEnumerable AdresseList()
         {
             //liste des Address
-            var adr = from o in db.Adresses.AsEnumerable()
-                      select new { ID = o.ID, Nom = o.AdresseComplete };
+            var liste = from o in db.Adresses.AsEnumerable()
+                        select new { ID = o.ID, Nom = o.AdresseComplete };
 
             // ToList runs the query against the database. The result must be a list in memory
             // before the placeholder can be added, because a query over the database cannot take
             // rows that are not in it. If the table is empty, the list ends up holding only the
             // placeholder.
-            var fin = adr.ToList();
+            var fin = liste.ToList();
 
             // This only compiles because the placeholder has the same property names, types and
             // order as the query's projection, so it shares the same anonymous type. If the
@@ -56,39 +56,33 @@ namespace TelerikMvcApplication1.Models
             // text like any other name. It is not pinned to the top: "Veuillez sélectionner" lands
             // among the names starting with V. Names are compared with the current culture's
             // default string order, and a null Nom sorts first.
-            var finlist = fin.OrderBy(o => o.Nom).AsEnumerable();
-
-            return finlist;
+            return fin.OrderBy(o => o.Nom);
         }
 
         public IEnumerable ClientList()
         {
             //liste des Client
-            var adr = from o in db.Clients.AsEnumerable()
-                      select new { ID = o.BaseID, Nom = o.ToString() };
+            var liste = from o in db.Clients.AsEnumerable()
+                        select new { ID = o.BaseID, Nom = o.ToString() };
 
-            var fin = adr.ToList();
+            var fin = liste.ToList();
 
             fin.Add(new { ID = 0, Nom = "Veuillez sélectionner" });
 
-            var finlist = fin.OrderBy(o => o.Nom).AsEnumerable();
-
-            return finlist;
+            return fin.OrderBy(o => o.Nom);
         }
 
         public IEnumerable IndividuList()
         {
             //liste des Individus
-            var adr = from o in db.Individus
-                      select new { ID = o.ID, Nom = o.nom };
+            var liste = from o in db.Individus
+                        select new { ID = o.ID, Nom = o.nom };
 
-            var fin = adr.ToList();
+            var fin = liste.ToList();
 
             fin.Add(new { ID = 0, Nom = "Veuillez sélectionner" });
 
-            var finlist = fin.OrderBy(o => o.Nom).AsEnumerable();
-
-            return finlist;
+            return fin.OrderBy(o => o.Nom);
         }
 
         /// <summary>
@@ -99,63 +93,55 @@ namespace TelerikMvcApplication1.Models
         public IEnumerable OrganisationList()
         {
             //liste des Organisations
-            var adr = from o in db.Organisations
-                      where o.inactif == false
-                      select new { ID = o.ID, Nom = o.nom };
+            var liste = from o in db.Organisations
+                        where o.inactif == false
+                        select new { ID = o.ID, Nom = o.nom };
 
-            var fin = adr.ToList();
+            var fin = liste.ToList();
 
             fin.Add(new { ID = 0, Nom = "Veuillez sélectionner" });
 
-            var finlist = fin.OrderBy(o => o.Nom).AsEnumerable();
-
-            return finlist;
+            return fin.OrderBy(o => o.Nom);
         }
 
         public IEnumerable OrgPavillonList()
         {
             //liste des Pavillons
-            var adr = from o in db.OrgPavillons
-                      where o.inactif == false
-                      select new { ID = o.ID, Nom = o.nom };
+            var liste = from o in db.OrgPavillons
+                        where o.inactif == false
+                        select new { ID = o.ID, Nom = o.nom };
 
-            var fin = adr.ToList();
+            var fin = liste.ToList();
 
             fin.Add(new { ID = 0, Nom = "Veuillez sélectionner" });
 
-            var finlist = fin.OrderBy(o => o.Nom).AsEnumerable();
-
-            return finlist;
+            return fin.OrderBy(o => o.Nom);
         }
 
         public IEnumerable OrgTelephoneList()
         {
             //liste des Telephones d'organisation
-            var adr = from o in db.OrgTelephones.AsEnumerable()
-                      select new { ID = o.ID, Nom = o.ToString() };
+            var liste = from o in db.OrgTelephones.AsEnumerable()
+                        select new { ID = o.ID, Nom = o.ToString() };
 
-            var fin = adr.ToList();
+            var fin = liste.ToList();
 
             fin.Add(new { ID = 0, Nom = "Veuillez sélectionner" });
 
-            var finlist = fin.OrderBy(o => o.Nom).AsEnumerable();
-
-            return finlist;
+            return fin.OrderBy(o => o.Nom);
         }
 
         public IEnumerable TelephoneList()
         {
             //liste des Telephones
-            var adr = from o in db.Telephones.AsEnumerable()
-                      select new { ID = o.ID, Nom = o.ToString() };
+            var liste = from o in db.Telephones.AsEnumerable()
+                        select new { ID = o.ID, Nom = o.ToString() };
 
-            var fin = adr.ToList();
+            var fin = liste.ToList();
 
             fin.Add(new { ID = 0, Nom = "Veuillez sélectionner" });
 
-            var finlist = fin.OrderBy(o => o.Nom).AsEnumerable();
-
-            return finlist;
+            return fin.OrderBy(o => o.Nom);
         }
 
         /// <summary>
@@ -165,172 +151,150 @@ namespace TelerikMvcApplication1.Models
         public IEnumerable CommentaireList()
         {
             //liste des Commentaires
-            var adr = from o in ctdb.Commentaires
-                      select new { ID = o.ID, Nom = o.nom };
+            var liste = from o in ctdb.Commentaires
+                        select new { ID = o.ID, Nom = o.nom };
 
-            var fin = adr.ToList();
+            var fin = liste.ToList();
 
             fin.Add(new { ID = 0, Nom = "Veuillez sélectionner" });
 
-            var finlist = fin.OrderBy(o => o.Nom).AsEnumerable();
-
-            return finlist;
+            return fin.OrderBy(o => o.Nom);
         }
 
         public IEnumerable OrgCategorieList()
         {
             //liste des Categories
-            var adr = from o in ctdb.OrgCategories
-                      where o.inactif == false
-                      select new { ID = o.ID, Nom = o.nom };
+            var liste = from o in ctdb.OrgCategories
+                        where o.inactif == false
+                        select new { ID = o.ID, Nom = o.nom };
 
-            var fin = adr.ToList();
+            var fin = liste.ToList();
 
             fin.Add(new { ID = 0, Nom = "Veuillez sélectionner" });
 
-            var finlist = fin.OrderBy(o => o.Nom).AsEnumerable();
-
-            return finlist;
+            return fin.OrderBy(o => o.Nom);
         }
 
         public IEnumerable OrgDepartementList()
         {
             //liste des Departements
-            var adr = from o in ctdb.OrgDepartements 
-                      where o.inactif == false 
-                      select new { ID = o.ID, Nom = o.nom };
+            var liste = from o in ctdb.OrgDepartements 
+                        where o.inactif == false 
+                        select new { ID = o.ID, Nom = o.nom };
 
-            var fin = adr.ToList();
+            var fin = liste.ToList();
 
             fin.Add(new { ID = 0, Nom = "Veuillez sélectionner" });
 
-            var finlist = fin.OrderBy(o => o.Nom).AsEnumerable();
-
-            return finlist;
+            return fin.OrderBy(o => o.Nom);
         }
 
         public IEnumerable OrgPosteList()
         {
             //liste des Postes
-            var adr = from o in ctdb.OrgPostes
-                      where o.inactif == false
-                      select new { ID = o.ID, Nom = o.nom };
+            var liste = from o in ctdb.OrgPostes
+                        where o.inactif == false
+                        select new { ID = o.ID, Nom = o.nom };
 
-            var fin = adr.ToList();
+            var fin = liste.ToList();
 
             fin.Add(new { ID = 0, Nom = "Veuillez sélectionner" });
 
-            var finlist = fin.OrderBy(o => o.Nom).AsEnumerable();
-
-            return finlist;
+            return fin.OrderBy(o => o.Nom);
         }
 
         public IEnumerable PaysList()
         {
             //liste des Pays
-            var adr = from o in ctdb.Pays
-                      select new { ID = o.ID, Nom = o.nom };
+            var liste = from o in ctdb.Pays
+                        select new { ID = o.ID, Nom = o.nom };
 
-            var fin = adr.ToList();
+            var fin = liste.ToList();
 
             fin.Add(new { ID = 0, Nom = "Veuillez sélectionner" });
 
-            var finlist = fin.OrderBy(o => o.Nom).AsEnumerable();
-
-            return finlist;
+            return fin.OrderBy(o => o.Nom);
         }
 
         public IEnumerable ProvinceList()
         {
             //liste des Provinces
-            var adr = from o in ctdb.Provinces
-                      select new { ID = o.ID, Nom = o.nom };
+            var liste = from o in ctdb.Provinces
+                        select new { ID = o.ID, Nom = o.nom };
 
-            var fin = adr.ToList();
+            var fin = liste.ToList();
 
             fin.Add(new { ID = 0, Nom = "Veuillez sélectionner" });
 
-            var finlist = fin.OrderBy(o => o.Nom).AsEnumerable();
-
-            return finlist;
+            return fin.OrderBy(o => o.Nom);
         }
 
         public IEnumerable RegionList()
         {
             //liste des Regions
-            var adr = from o in ctdb.Regions
-                      select new { ID = o.ID, Nom = o.nom };
+            var liste = from o in ctdb.Regions
+                        select new { ID = o.ID, Nom = o.nom };
 
-            var fin = adr.ToList();
+            var fin = liste.ToList();
 
             fin.Add(new { ID = 0, Nom = "Veuillez sélectionner" });
 
-            var finlist = fin.OrderBy(o => o.Nom).AsEnumerable();
-
-            return finlist;
+            return fin.OrderBy(o => o.Nom);
         }
 
         public IEnumerable SecteurOrgList()
         {
             //liste des Secteurs
-            var adr = from o in ctdb.SecteurOrgs
-                      where o.inactif == false
-                      select new { ID = o.ID, Nom = o.nom };
+            var liste = from o in ctdb.SecteurOrgs
+                        where o.inactif == false
+                        select new { ID = o.ID, Nom = o.nom };
 
-            var fin = adr.ToList();
+            var fin = liste.ToList();
 
             fin.Add(new { ID = 0, Nom = "Veuillez sélectionner" });
 
-            var finlist = fin.OrderBy(o => o.Nom).AsEnumerable();
-
-            return finlist;
+            return fin.OrderBy(o => o.Nom);
         }
 
         public IEnumerable TypeOrgList()
         {
             //liste des Types d'organisation
-            var adr = from o in ctdb.TypeOrgs
-                      where o.inactif == false
-                      select new { ID = o.ID, Nom = o.nom };
+            var liste = from o in ctdb.TypeOrgs
+                        where o.inactif == false
+                        select new { ID = o.ID, Nom = o.nom };
 
-            var fin = adr.ToList();
+            var fin = liste.ToList();
 
             fin.Add(new { ID = 0, Nom = "Veuillez sélectionner" });
 
-            var finlist = fin.OrderBy(o => o.Nom).AsEnumerable();
-
-            return finlist;
+            return fin.OrderBy(o => o.Nom);
         }
 
         public IEnumerable TypeTelList()
         {
             //liste des Types de telephone
-            var adr = from o in ctdb.TypeTels
-                      where o.inactif == false
-                      select new { ID = o.ID, Nom = o.nom };
+            var liste = from o in ctdb.TypeTels
+                        where o.inactif == false
+                        select new { ID = o.ID, Nom = o.nom };
 
-            var fin = adr.ToList();
+            var fin = liste.ToList();
 
             fin.Add(new { ID = 0, Nom = "Veuillez sélectionner" });
 
-            var finlist = fin.OrderBy(o => o.Nom).AsEnumerable();
-
-            return finlist;
+            return fin.OrderBy(o => o.Nom);
         }
 
         public IEnumerable VilleList()
         {
             //liste des Villes
-            var adr = from o in ctdb.Villes 
-                      select new { ID = o.ID, Nom = o.nom };
+            var liste = from o in ctdb.Villes 
+                        select new { ID = o.ID, Nom = o.nom };
 
-            var fin = adr.ToList();
+            var fin = liste.ToList();
 
             fin.Add(new { ID = 0, Nom = "Veuillez sélectionner" });
 
-            var finlist = fin.OrderBy(o => o.Nom).AsEnumerable();
-
-            return finlist;
+            return fin.OrderBy(o => o.Nom);
         }
 
         

@@ -11,7 +11,7 @@ namespace Solrilio.Models.solrilioEntitiesMockObjectSet
     {
         private readonly IList<T> m_container = new List<T>();
 
-        #region public mehods
+        #region public methods
         public void AddObject(T entity)
         {
             m_container.Add(entity);
